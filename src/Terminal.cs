@@ -1,0 +1,10 @@
+namespace StandalonePOS
+{
+    public class Terminal
+    {
+        public class POSTerminal
+        {
+            public SdhTerminal Terminal = new SdhTerminal();
+        }
+    }
+}
